@@ -1,0 +1,5 @@
+namespace TestModelFirst
+{
+    using System.Data.Entity;
+    using System.Data.Entity.Infrastructure;
+}

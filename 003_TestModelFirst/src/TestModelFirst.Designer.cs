@@ -1,0 +1,4 @@
+namespace TestModelFirst
+{
+    using System.Data.Entity;
+}
