@@ -75,10 +75,8 @@ namespace Rewards2Model
             // changes the meaning of stored rows; Standard is 0.
             this.Property<CustomerTypeEnum>(prop => prop.CustomerType)
                 .HasColumnName("CustomerType").HasColumnType("int").IsRequired();
-            // The column allows NULL while the CLR property is a non-nullable decimal, so loading
-            // a row with a NULL Discount fails to materialise.
             this.Property(prop => prop.Discount)
-                .HasColumnName("Discount").HasColumnType("decimal").IsOptional();
+                .HasColumnName("Discount").HasColumnType("decimal").IsRequired();
         }
     }
 
@@ -112,7 +110,7 @@ namespace Rewards2Model
             this.Property<int>(prop => prop.Id)
                 .HasColumnName("Id").HasColumnType("int").IsRequired(); ;
             this.Property(prop => prop.Discount)
-                .HasColumnName("Discount").HasColumnType("decimal").IsOptional();
+                .HasColumnName("Discount").HasColumnType("decimal").IsRequired();
         }
     }
     
