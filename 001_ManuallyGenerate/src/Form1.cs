@@ -16,37 +16,35 @@ namespace ManuallyGenerate
             InitializeComponent();
         }
 
-        /// <summary>
-        /// The context is never disposed here, so its connection and tracked entities stay alive
-        /// until garbage collection.
-        /// </summary>
         private void btnQuery_Click(object sender, EventArgs e)
         {
             Rewards2ModelContainer dbContext; //declare the dbContext
             //Create the instance of the Rewards2 Database using the Rewards2ModelContainer.
-            dbContext = new Rewards2ModelContainer();
-            //will include the Purchase entity for the purchases model
-            DbQuery<People> dbquery = ((DbQuery<People>)dbContext.People)
-            .Include("Purchases");
-            //the Select beings the query to life and will gather the People entity with all the Purchases attached.
-            IQueryable<People> query = dbquery.Select(cust => cust);
-            //The custList is a local variable to gather the results of the query
-            StringBuilder custList = new StringBuilder("Customer List:");
-            //foreach implemented in a way that you can access the customers purchases entity inside the loop
-            foreach (People Cust in query)
+            using (dbContext = new Rewards2ModelContainer())
             {
-                // Each customer starts a new line; a customer with no purchases still gets a line,
-                // just with no dates under it.
-                custList.Append("\r\n" + Cust.Name + " has made purchases on: ");
-                // Purchases were eager-loaded by the Include call above, so this inner loop reads
-                // them from memory instead of sending one more query per customer.
-                foreach (Purchases p in Cust.Purchases)
+                //will include the Purchase entity for the purchases model
+                DbQuery<People> dbquery = ((DbQuery<People>)dbContext.People)
+                .Include("Purchases");
+                //the Select beings the query to life and will gather the People entity with all the Purchases attached.
+                IQueryable<People> query = dbquery.Select(cust => cust);
+                //The custList is a local variable to gather the results of the query
+                StringBuilder custList = new StringBuilder("Customer List:");
+                //foreach implemented in a way that you can access the customers purchases entity inside the loop
+                foreach (People Cust in query)
                 {
-                    custList.Append("\r\n\t" + p.PurchaseDate);
+                    // Each customer starts a new line; a customer with no purchases still gets a line,
+                    // just with no dates under it.
+                    custList.Append("\r\n" + Cust.Name + " has made purchases on: ");
+                    // Purchases were eager-loaded by the Include call above, so this inner loop reads
+                    // them from memory instead of sending one more query per customer.
+                    foreach (Purchases p in Cust.Purchases)
+                    {
+                        custList.Append("\r\n\t" + p.PurchaseDate);
+                    }
                 }
+                //This will output the results to a message box.
+                MessageBox.Show(custList.ToString());
             }
-            //This will output the results to a message box.
-            MessageBox.Show(custList.ToString());
         }
     }
 }
