@@ -23,7 +23,7 @@ namespace ManuallyGenerate
             using (dbContext = new Rewards2ModelContainer())
             {
                 //will include the Purchase entity for the purchases model
-                DbQuery<People> dbquery = ((DbQuery<People>)dbContext.People)
+                DbQuery<People> dbquery = dbContext.People
                 .Include("Purchases");
                 //the Select beings the query to life and will gather the People entity with all the Purchases attached.
                 IQueryable<People> query = dbquery.Select(cust => cust);
