@@ -54,7 +54,7 @@ namespace Rewards2Model
             // propeties
             this.Property<int>(prop => prop.Id)
                 .HasColumnName("Id").HasColumnType("int")
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity).IsRequired();
+                .HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity).IsRequired();
             this.Property(prop => prop.Name)
                 .HasColumnName("Name").HasColumnType("nvarchar").IsRequired();
         }
@@ -70,7 +70,7 @@ namespace Rewards2Model
 
             // propeties
             this.Property<int>(prop => prop.Id)
-                .HasColumnName("Id").HasColumnType("int").IsRequired(); ;
+                .HasColumnName("Id").HasColumnType("int").IsRequired();
             // The enum is stored as its underlying int, so reordering CustomerTypeEnum members
             // changes the meaning of stored rows; Standard is 0.
             this.Property<CustomerTypeEnum>(prop => prop.CustomerType)
@@ -90,7 +90,7 @@ namespace Rewards2Model
 
             // propeties
             this.Property<int>(prop => prop.Id)
-                .HasColumnName("Id").HasColumnType("int").IsRequired(); ;
+                .HasColumnName("Id").HasColumnType("int").IsRequired();
             // Stored as int like CustomerType; Hourly is 0, so appending new members keeps
             // existing rows valid but reordering does not.
             this.Property<EmployeeTypeEnum>(prop => prop.EmployeeType)
@@ -108,7 +108,7 @@ namespace Rewards2Model
 
             // propeties
             this.Property<int>(prop => prop.Id)
-                .HasColumnName("Id").HasColumnType("int").IsRequired(); ;
+                .HasColumnName("Id").HasColumnType("int").IsRequired();
             this.Property(prop => prop.Discount)
                 .HasColumnName("Discount").HasColumnType("decimal").IsRequired();
         }
